@@ -1,0 +1,11 @@
+namespace CymeVan.Models.ContextGeneral;
+
+public partial class FeatureType
+{
+    /// <summary>
+    /// Plain id-and-name lookup with no navigation properties.
+    /// </summary>
+    public int Id { get; set; }
+
+    public string? Name { get; set; }
+}

@@ -1,0 +1,5 @@
+namespace CymeVan;
+
+public class Class1
+{
+}
