@@ -1,4 +1,3 @@
-using CymeVan.Migrations;
 using CymeVan.Models.ContextGeneral;
 
 namespace CymeVan.Models;

@@ -678,5 +678,14 @@ namespace CymeVan.Models.ContextGeneral
 
         }
 
+        /// <summary>
+        /// For a context that derives from this one and brings options typed for itself.
+        /// </summary>
+        protected TNTGISV2PGSQLContext(DbContextOptions options, IOptions<AppSettings> settings)
+            : base(options)
+        {
+            _settings = settings;
+        }
+
     }
 }
