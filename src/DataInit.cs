@@ -1,4 +1,5 @@
 using CymeVan.Models.ContextGeneral;
+using Microsoft.EntityFrameworkCore;
 
 namespace CymeVan.Models;
 
@@ -103,8 +104,8 @@ public static class DataInit
         if (db == null)
             throw new ArgumentNullException(nameof(db));
 
-        // Each row is saved on its own, so a failure on one value is swallowed and the loop goes
-        // on with the next; ret then lacks that entry.
+        // Each row is saved on its own; a row the database rejects is no longer tracked, so the
+        // context stays usable, and the failure goes to the caller.
         foreach (LayerTypes cc in Enum.GetValues(typeof(LayerTypes)))
             try
             {
@@ -121,8 +122,10 @@ public static class DataInit
                     ret.Add("LayerTypes " + x.Name);
                 }
             }
-            catch (Exception)
+            catch (DbUpdateException e)
             {
+                e.Entries.ToList().ForEach(entry => entry.State = EntityState.Detached);
+                throw;
             }
     }
 

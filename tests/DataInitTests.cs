@@ -78,4 +78,19 @@ public class DataInitTests
 
         Assert.Throws<ArgumentNullException>(() => DataInit.Insert(null!, 7));
     }
+
+    [Fact]
+    public void ARejectedLayerTypeIsReportedAndLeavesTheContextUsable()
+    {
+        using var services = TestStore.Services("postgres", "cymevan_rejected");
+        using var scope = services.CreateScope();
+        var db = TestStore.EmptyDatabase(scope);
+        // A key the database generates itself rejects the explicit layer type ids.
+        db.Instance.Database.ExecuteSqlRaw("ALTER TABLE \"LayerTypes\" ALTER COLUMN \"Id\" ADD GENERATED ALWAYS AS IDENTITY");
+
+        Assert.Throws<DbUpdateException>(() => DataInit.Insert(db, 7));
+        Assert.Empty(db.LayerTypes);
+        db.Projects.Add(new Project { Name = "Own", UnitId = 7 });
+        db.Instance.SaveChanges();
+    }
 }
