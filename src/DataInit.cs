@@ -106,14 +106,14 @@ public static class DataInit
 
         // Each row is saved on its own; a row the database rejects is no longer tracked, so the
         // context stays usable, and the failure goes to the caller.
-        foreach (LayerTypes cc in Enum.GetValues(typeof(LayerTypes)))
+        foreach (LayerTypes layerType in Enum.GetValues(typeof(LayerTypes)))
             try
             {
-                int id = (int)cc;
+                int id = (int)layerType;
                 if (db.LayerTypes.Find(id) == null)
                 {
                     LayerType x = new();
-                    x.Name = cc.ToString();
+                    x.Name = layerType.ToString();
                     // The enum value is written as the key explicitly, so layer type ids match the
                     // enum numbers, e.g. Vector is 3.
                     x.Id = id;
@@ -134,16 +134,16 @@ public static class DataInit
         if (db == null)
             throw new ArgumentNullException(nameof(db));
 
-        foreach (LayerVectorFormats cc in Enum.GetValues(typeof(LayerVectorFormats)))
+        foreach (LayerVectorFormats vectorFormat in Enum.GetValues(typeof(LayerVectorFormats)))
         {
-            var id = (int)cc;
+            var id = (int)vectorFormat;
             // The lookup uses the enum number as key, but the new row gets no Id, so the key is
             // whatever the database assigns; the check and the stored row agree only while keys
             // are handed out 1, 2, 3 in enum order.
             if (db.LayerVectorFormats.Find(id) == null)
             {
                 LayerVectorFormat x = new();
-                x.Name = cc.ToString();
+                x.Name = vectorFormat.ToString();
                 db.LayerVectorFormats.Add(x);
                 db.Instance.SaveChanges();
                 ret.Add("LayerVectorFormats " + x.Name);
@@ -156,13 +156,13 @@ public static class DataInit
         if (db == null)
             throw new ArgumentNullException(nameof(db));
 
-        foreach (GeometryTypes cc in Enum.GetValues(typeof(GeometryTypes)))
+        foreach (GeometryTypes geometryType in Enum.GetValues(typeof(GeometryTypes)))
         {
-            var id = (int)cc;
+            var id = (int)geometryType;
             if (db.GeometryTypes.Find(id) == null)
             {
                 GeometryType x = new();
-                x.Name = cc.ToString();
+                x.Name = geometryType.ToString();
                 db.GeometryTypes.Add(x);
                 db.Instance.SaveChanges();
                 ret.Add("GeometryTypes " + x.Name);
@@ -175,13 +175,13 @@ public static class DataInit
         if (db == null)
             throw new ArgumentNullException(nameof(db));
 
-        foreach (GeometryLayouts cc in Enum.GetValues(typeof(GeometryLayouts)))
+        foreach (GeometryLayouts layout in Enum.GetValues(typeof(GeometryLayouts)))
         {
-            var id = (int)cc;
+            var id = (int)layout;
             if (db.GeometryLayouts.Find(id) == null)
             {
                 GeometryLayout x = new();
-                x.Name = cc.ToString();
+                x.Name = layout.ToString();
                 db.GeometryLayouts.Add(x);
                 db.Instance.SaveChanges();
                 ret.Add("GeometryLayouts " + x.Name);
@@ -196,19 +196,19 @@ public static class DataInit
         // Geometry layouts are seeded again here; since existing rows are skipped, the second call
         // adds nothing.
         INITGeometryLayouts(db, ret);
-        foreach (FieldType cc in Enum.GetValues(typeof(FieldType)))
+        foreach (FieldType fieldType in Enum.GetValues(typeof(FieldType)))
         {
-            var id = (int)cc;
+            var id = (int)fieldType;
             if (db.ExtraFieldTypes.Find(id) == null)
             {
                 ExtraFieldType x = new();
 
-                x.DisplayName = cc.ToString();
+                x.DisplayName = fieldType.ToString();
 
                 // String storage is the default; only number, integer, datetime and checkbox
                 // override it below.
                 x.DataType = DbDataType.string_value.ToString();
-                switch (cc)
+                switch (fieldType)
                 {
                     case FieldType.html:
                     {
@@ -395,19 +395,18 @@ public static class DataInit
         if (db == null)
             throw new ArgumentNullException(nameof(db));
 
-        foreach (string cc in layerCategorys)
+        foreach (string _ in layerCategorys)
         {
             // The existing names are read once per pass; the inner loop adds each missing name, so
             // later passes of the outer loop find them all and add nothing.
             List<LayerCategory> categories = db.LayerCategories.Where(x => x.UnitId == unitId).ToList();
-            layerCategorys.ForEach(cc =>
+            layerCategorys.ForEach(name =>
             {
-                bool ee = categories.Any(x => x.Name == cc);
-                if (!ee)
+                if (!categories.Any(x => x.Name == name))
                 {
                     LayerCategory x = new()
                     {
-                        Name = cc,
+                        Name = name,
                         UnitId = unitId
                     };
                     db.LayerCategories.Add(x);
