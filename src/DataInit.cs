@@ -298,7 +298,7 @@ public static class DataInit
             db.Instance.SaveChanges();
             ret.Add("Project " + project.Name);
 
-            Models.ContextGeneral.Layer x;
+            Layer x;
 
             x = new()
             {
@@ -312,7 +312,7 @@ public static class DataInit
                 TypeId = db.LayerTypes.FirstOrDefault(x => x.Name == LayerTypes.File.ToString()).Id,
                 VectorFormatId = db.LayerVectorFormats.FirstOrDefault(x => x.Name == LayerVectorFormats.GeoJSON.ToString())
                     .Id,
-                GeometryTypeId = db.GeometryTypes.FirstOrDefault(x => x.Name == "Polygon").Id,
+                GeometryTypeId = db.GeometryTypes.FirstOrDefault(x => x.Name == GeometryTypes.Polygon.ToString()).Id,
                 CategoryId = db.LayerCategories.FirstOrDefault(x => x.Name == "ETERRA" && x.UnitId == unitId).Id,
             };
             db.Layers.Add(x);
@@ -330,7 +330,7 @@ public static class DataInit
 
             // Kept because x is reassigned; the third layer needs the boundary layer as its
             // parent.
-            Models.ContextGeneral.Layer parentLayer = x;
+            Layer parentLayer = x;
 
             x = new()
             {
@@ -344,7 +344,7 @@ public static class DataInit
                 TypeId = db.LayerTypes.FirstOrDefault(x => x.Name == LayerTypes.File.ToString()).Id,
                 VectorFormatId = db.LayerVectorFormats.FirstOrDefault(x => x.Name == LayerVectorFormats.GeoJSON.ToString())
                     .Id,
-                GeometryTypeId = db.GeometryTypes.FirstOrDefault(x => x.Name == "Polygon").Id,
+                GeometryTypeId = db.GeometryTypes.FirstOrDefault(x => x.Name == GeometryTypes.Polygon.ToString()).Id,
                 CategoryId = db.LayerCategories.FirstOrDefault(x => x.Name == "ETERRA" && x.UnitId == unitId).Id,
             };
             db.Layers.Add(x);
@@ -371,7 +371,7 @@ public static class DataInit
                 TypeId = db.LayerTypes.FirstOrDefault(x => x.Name == LayerTypes.File.ToString()).Id,
                 VectorFormatId = db.LayerVectorFormats.FirstOrDefault(x => x.Name == LayerVectorFormats.GeoJSON.ToString())
                     .Id,
-                GeometryTypeId = db.GeometryTypes.FirstOrDefault(x => x.Name == "Polygon").Id,
+                GeometryTypeId = db.GeometryTypes.FirstOrDefault(x => x.Name == GeometryTypes.Polygon.ToString()).Id,
                 CategoryId = db.LayerCategories.FirstOrDefault(x => x.Name == "ETERRA" && x.UnitId == unitId).Id,
             };
             db.Layers.Add(x);
